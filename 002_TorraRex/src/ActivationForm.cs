@@ -98,7 +98,7 @@ namespace TorraRex
             }
 
             const string pattern = @"^[A-HJ-NP-Z]{2}[A-M][A-D][A-K][A-HJ-NP-Z][A-Y][0-9]{4}$";
-            if (Regex.IsMatch(this.transactionIdTextBox.Text, pattern))
+            if (this.transactionIdTextBox.TextLength > 0 && !Regex.IsMatch(this.transactionIdTextBox.Text, pattern))
             {
                 error = string.Format(Messages.ErrorFormat, this.transactionIdLabel.Text);
             }

@@ -118,8 +118,8 @@ namespace TorraRex
         {
             using RegistryKey key = Utilities.GetRegistryKey(type);
             // key.Name begins with the hive name, so the path is cut from "Software" onward to
-            // make it relative to HKCU.
-            int i = key.Name.IndexOf("Software");
+            // make it relative to HKCU. Mono returns the name in lower case, so the case is ignored.
+            int i = key.Name.IndexOf("Software", StringComparison.OrdinalIgnoreCase);
             Registry.CurrentUser.DeleteSubKeyTree(key.Name.Substring(i));
         }
 
