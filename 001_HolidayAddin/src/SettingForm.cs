@@ -66,8 +66,10 @@ namespace HolidayAddin
                 }
             }
 
-            this.SetItems();
+            // The types are listed before the countries: binding the countries shows the first
+            // country's holidays, and with no type listed yet that list would be empty.
             this.SetTypes();
+            this.SetItems();
         }
 
         /// <summary>国の一覧を取得します。</summary>
@@ -138,9 +140,11 @@ namespace HolidayAddin
                                        }
                                    });
 
-            // Holidays is a deferred query, so it is evaluated again on each enumeration. An empty
-            // result is bound as null, which leaves the grid with no rows.
-            this.publicHolidayBindingSource.DataSource = this.Holidays.Any() ? this.Holidays : null;
+            // Holidays is a deferred query, so it is evaluated again on each enumeration. The grid
+            // gets a list, empty when there is no holiday: Mono's BindingSource resets the
+            // enumerator, which a LINQ query does not support, and its grid fails on a null source
+            // while the current row is removed.
+            this.publicHolidayBindingSource.DataSource = this.Holidays.ToList();
             // Only the year is compared, because from and to are always Jan 1 and Dec 31.
             if (this.monthCalendar.MaxDate.Year != to.Year)
             {
