@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using HolidayAddin.Properties;
@@ -30,12 +31,12 @@ namespace HolidayAddin.Tests
         }
 
         /// <summary>T の画面が表示されたら answer を呼ぶ（ShowDialog の間に動くタイマーで）。</summary>
-        public static void WhenShown<T>(Action<T> answer) where T : Form
+        public static void WhenShown<T>(Action<T> answer, string typeName = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
                 if (form != null)
                 {
                     timer.Dispose();
@@ -43,6 +44,18 @@ namespace HolidayAddin.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>次のメッセージボックスを閉じ、その文を返す関数を返す（Mono の MessageBoxForm が文を持つフィールドから読む）。</summary>
+        public static Func<string> CloseMessageBox()
+        {
+            string text = null;
+            WhenShown<Form>(form =>
+            {
+                text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                form.Close();
+            }, "MessageBoxForm");
+            return () => text;
         }
 
         public static T Find<T>(this Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
