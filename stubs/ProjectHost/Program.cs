@@ -2,6 +2,7 @@
 // オブジェクトモデル（stubs/Office）を作り、ThisAddIn を読み込み、リボンのボタンと作業中のプロジェクトの
 // カレンダーの例外を一つのウィンドウに表示する。アドインの読み込みに失敗しても、ボタン無しで動き続ける。
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using HolidayAddin;
@@ -16,6 +17,11 @@ namespace ProjectHost
         private static void Main()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
+            // Windows には Application ログが必ずある：Mono のイベントログ（MONO_EVENTLOG_TYPE）にも作っておく
+            if (!EventLog.Exists("Application"))
+            {
+                EventLog.CreateEventSource("ProjectHost", "Application");
+            }
             var application = new Microsoft.Office.Interop.MSProject.Application
             {
                 ActiveProject = new Project { ProjectStart = DateTime.Today }
