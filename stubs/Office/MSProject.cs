@@ -10,14 +10,7 @@ namespace Microsoft.Office.Interop.MSProject
     /// <summary>カレンダーの例外の種類</summary>
     public enum PjExceptionType
     {
-        pjDaily = 1,
-        pjYearlyMonthDay = 2,
-        pjYearlyPositional = 3,
-        pjMonthlyMonthDay = 4,
-        pjMonthlyPositional = 5,
-        pjWeekly = 6,
-        pjDayCount = 7,
-        pjMinuteCount = 8
+        pjDaily = 1
     }
 
     /// <summary>曜日（pjSunday = 1 … pjSaturday = 7）</summary>
