@@ -179,7 +179,7 @@ namespace HolidayAddin
 
             e.Graphics.DrawImage(img, e.Bounds.X, e.Bounds.Y);
 
-            using (Font font = new Font(regionName, cb.Font.Size))
+            using (Font font = new Font(cb.Font.FontFamily, cb.Font.Size))
             using (SolidBrush brush = new SolidBrush(e.ForeColor))
             {
                 // This offset centres the text vertically within the item height.
