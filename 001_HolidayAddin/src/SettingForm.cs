@@ -77,13 +77,13 @@ namespace HolidayAddin
         {
             // Each entry pairs a country code with its display name. This pairing matches
             // ValueMember "Key" and DisplayMember "Value".
-            var users = new ArrayList();
+            var countries = new ArrayList();
             foreach (var item in DateProvider.AvailableCountries.Keys)
             {
                 string regionName = new System.Globalization.RegionInfo(item.ToString()).DisplayName;
-                users.Add(new KeyValuePair<CountryCode, string>(item, regionName));
+                countries.Add(new KeyValuePair<CountryCode, string>(item, regionName));
             }
-            this.countryComboBox.DataSource = users;
+            this.countryComboBox.DataSource = countries;
         }
 
         /// <summary>祝日の種類名を一覧に追加します。</summary>
