@@ -162,28 +162,26 @@ namespace TorraRex
             {
                 for (int j = 0; j < len; j++)
                 {
-                    int n = r.Next(chars.Length);
-                    char c = chars[n];
-                    sb.Append(c);
+                    sb.Append(chars[r.Next(chars.Length)]);
                 }
             }
 
-            int i0 = 0;
+            int classIndex = 0;
             if (option.HasFlag(CharOption.AlphaUpper))
             {
-                RandomChars(lens[i0++], "ABCDEFGHIJKLMNOPQRSTUVWXYZ"); //アルファベット大文字
+                RandomChars(lens[classIndex++], "ABCDEFGHIJKLMNOPQRSTUVWXYZ"); //アルファベット大文字
             }
             if (option.HasFlag(CharOption.AlphaLower))
             {
-                RandomChars(lens[i0++], "abcdefghijklmnopqrstuvwxyz"); //アルファベット小文字
+                RandomChars(lens[classIndex++], "abcdefghijklmnopqrstuvwxyz"); //アルファベット小文字
             }
             if (option.HasFlag(CharOption.Numeric))
             {
-                RandomChars(lens[i0++], "0123456789"); //数字
+                RandomChars(lens[classIndex++], "0123456789"); //数字
             }
             if (option.HasFlag(CharOption.Symbol))
             {
-                RandomChars(lens[i0++], "@#!&_"); //記号
+                RandomChars(lens[classIndex++], "@#!&_"); //記号
             }
 
             // Shuffles so that the classes are not grouped in flag order.
@@ -193,11 +191,11 @@ namespace TorraRex
         public static string GetHash(this string value)
         {
             using var hash = SHA256.Create();
-            byte[] hashBytes = Encoding.UTF8.GetBytes(value);
-            byte[] encrypted = hash.ComputeHash(hashBytes);
+            byte[] valueBytes = Encoding.UTF8.GetBytes(value);
+            byte[] hashBytes = hash.ComputeHash(valueBytes);
             hash.Clear();
             // Lower-case hex, 64 chars for SHA-256.
-            return string.Concat(encrypted.Select(e => e.ToString("x2")));
+            return string.Concat(hashBytes.Select(e => e.ToString("x2")));
         }
     }
 }
